@@ -81,8 +81,14 @@ namespace WpfApplication2
         {
             // This handler runs on a thread-pool thread, so every UI change goes through
             // Dispatcher.Invoke. With three IDs, runlist starts index 0, the next two ticks move
-            // tmp to 1 and 2 and start those, and the third tick makes tmp 3 and ends the run.
+            // tmp to 1 and 2 and start those, and the third tick makes tmp 3 and ends the run, unless
+            // 循环 is checked: then tmp goes back to 0 and the first ID starts again.
             tmp++;
+            //循环则从第一个ID重新开始
+            if (tmp == idlist.Length && f1.Dispatcher.Invoke(new Func<bool>(delegate { return f1.repeat_checkBox.IsChecked.Value; })))
+            {
+                tmp = 0;
+            }
             if (tmp == idlist.Length)//数组故引需小于数组长度
             {
                 t.Stop();
