@@ -174,6 +174,14 @@ namespace WpfApplication2
             sr.endprogram(listid.IsChecked.Value);
         }
 
+        //清空日志
+        private void ClearLog_button_Click(object sender, RoutedEventArgs e)
+        {
+            //清空日志文件,再从空文件读回列表
+            sf.dellog();
+            sf.readlog();
+        }
+
         //listbox2添加
         private void add_id_Click(object sender, RoutedEventArgs e)
         {
