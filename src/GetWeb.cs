@@ -41,8 +41,16 @@ namespace WpfApplication2
         {
             MainWindow f1 = F;
             getText();
-            // An invalid pattern in regex_id makes Regex.Matches throw ArgumentException.
-            MatchCollection ID_word = Regex.Matches(strHTML, f1.regex_id.Text);//筛选
+            MatchCollection ID_word;
+            try
+            {
+                ID_word = Regex.Matches(strHTML, f1.regex_id.Text);//筛选
+            }
+            catch (System.ArgumentException)
+            {
+                MessageBox.Show("正则表达式有误!", "错误");
+                return;
+            }
             List<string> list = new List<string>();
             if(ID_word.Count != 0)
             {

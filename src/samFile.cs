@@ -63,8 +63,11 @@ namespace WpfApplication2
         public void readList()
         {
             f1.listBox1.Items.Clear();
-            // The file must exist, or StreamReader throws FileNotFoundException; by then listBox1
-            // has already been cleared.
+            //尚未保存过ID列表则列表为空
+            if (!File.Exists(IDList_txt))
+            {
+                return;
+            }
             StreamReader SR = new StreamReader(IDList_txt);
             int temp = 0;
             while (!SR.EndOfStream)

@@ -93,7 +93,10 @@ namespace WpfApplication2
             {
                 t.Stop();
                 t.Close();
-                samP.Kill();
+                if (!(samP.HasExited))
+                {
+                    samP.Kill();
+                }
                 samP.Close();
                 f1.Dispatcher.Invoke(new Action(delegate
                 {
@@ -136,14 +139,15 @@ namespace WpfApplication2
         //停止全部进程
         public void endprogram(bool runstate)
         {
-            // Nothing happens unless a launch is recorded and its process is still alive. runstate
-            // true means list mode is on, so the timer t exists and is stopped as well.
+            // Nothing happens unless a launch is recorded. runstate true means list mode is on, so
+            // the timer t, if a list run made one, is stopped as well, even when the process has
+            // already exited.
             if(appstate)
             {
                 if (!(samP.HasExited))
                 {
                     //如果处于循环列表状态则,关闭计时器及进程
-                    if (runstate)
+                    if (runstate && t != null)
                     {
                         t.Stop();
                         t.Close();
@@ -167,6 +171,12 @@ namespace WpfApplication2
                             f1.listplaying.Items.Add("结束时间:" + DateTime.Now);
                         }));
                     }
+                }
+                //进程已自行退出,仍关闭计时器
+                else if (runstate && t != null)
+                {
+                    t.Stop();
+                    t.Close();
                 }
             }
         }
