@@ -149,9 +149,9 @@ namespace WpfApplication2
                 }
                 else
                 {
-                    // isint returns true when a non-digit is present, so this branch rejects that
+                    // notint returns true when a non-digit is present, so this branch rejects that
                     // input.
-                    if (isint(this.OnlyOne_id_text.Text))
+                    if (notint(this.OnlyOne_id_text.Text))
                     {
                         MessageBox.Show("请输入正确的游戏ID", "不能添加");
                     }
@@ -191,7 +191,7 @@ namespace WpfApplication2
             }
             else
             {
-                if (isint(this.list_text.Text))
+                if (notint(this.list_text.Text))
                 {
                     MessageBox.Show("请输入正确的游戏ID", "不能添加");
                 }
@@ -281,7 +281,7 @@ namespace WpfApplication2
         }
 
         //判断输入的是否都是数字 是false返回
-        private bool isint(string input)
+        private bool notint(string input)
         {
             // \D matches any non-digit, so the result is true for bad input: "12a" gives true,
             // while "730" and an empty string give false.
