@@ -27,7 +27,7 @@ namespace WpfApplication2
         /// </summary>
         private static Process samP;
         private System.Timers.Timer t;
-        int tmp;
+        int index;
         private MainWindow f1;
 
         //构造函数
@@ -63,9 +63,9 @@ namespace WpfApplication2
             // exactly that many items; MainWindow builds the array from the same list.
             idlist = new string[f1.listBox1.Items.Count];
             IDlist.CopyTo(idlist,0);
-            tmp = 0;
+            index = 0;
             //添加参数
-            runone(idlist[tmp]);
+            runone(idlist[index]);
             // Convert.ToInt32 throws FormatException on non-numeric text from the minutes box. The
             // interval is minutes × 1000 × 60 ms: "60" gives 60,000 and then 3,600,000 ms, one
             // hour per game.
@@ -81,15 +81,15 @@ namespace WpfApplication2
         {
             // This handler runs on a thread-pool thread, so every UI change goes through
             // Dispatcher.Invoke. With three IDs, runlist starts index 0, the next two ticks move
-            // tmp to 1 and 2 and start those, and the third tick makes tmp 3 and ends the run, unless
-            // 循环 is checked: then tmp goes back to 0 and the first ID starts again.
-            tmp++;
+            // index to 1 and 2 and start those, and the third tick makes index 3 and ends the run, unless
+            // 循环 is checked: then index goes back to 0 and the first ID starts again.
+            index++;
             //循环则从第一个ID重新开始
-            if (tmp == idlist.Length && f1.Dispatcher.Invoke(new Func<bool>(delegate { return f1.repeat_checkBox.IsChecked.Value; })))
+            if (index == idlist.Length && f1.Dispatcher.Invoke(new Func<bool>(delegate { return f1.repeat_checkBox.IsChecked.Value; })))
             {
-                tmp = 0;
+                index = 0;
             }
-            if (tmp == idlist.Length)//数组故引需小于数组长度
+            if (index == idlist.Length)//数组故引需小于数组长度
             {
                 t.Stop();
                 t.Close();
@@ -121,15 +121,15 @@ namespace WpfApplication2
                     appstate = false;
                 }
                 //添加参数
-                samP.StartInfo.Arguments = idlist[tmp].ToString();//添加参数
+                samP.StartInfo.Arguments = idlist[index].ToString();//添加参数
                 //启动进程
                 samP.Start();
                 //更改UI
                 f1.Dispatcher.Invoke(new Action(delegate
                 {
-                    f1.playing_text.Content = "当前任务:" + idlist[tmp].ToString();
+                    f1.playing_text.Content = "当前任务:" + idlist[index].ToString();
                     f1.start_text.Content = DateTime.Now.ToString();
-                    f1.listplaying.Items.Add("任务:" + idlist[tmp]);
+                    f1.listplaying.Items.Add("任务:" + idlist[index]);
                     f1.listplaying.Items.Add("开始时间:" + DateTime.Now);
                 }));
                 appstate = true;
@@ -137,9 +137,9 @@ namespace WpfApplication2
 
         }
         //停止全部进程
-        public void endprogram(bool runstate)
+        public void endprogram(bool listmode)
         {
-            // Nothing happens unless a launch is recorded. runstate true means list mode is on, so
+            // Nothing happens unless a launch is recorded. listmode true means list mode is on, so
             // the timer t, if a list run made one, is stopped as well, even when the process has
             // already exited.
             if(appstate)
@@ -147,7 +147,7 @@ namespace WpfApplication2
                 if (!(samP.HasExited))
                 {
                     //如果处于循环列表状态则,关闭计时器及进程
-                    if (runstate && t != null)
+                    if (listmode && t != null)
                     {
                         t.Stop();
                         t.Close();
@@ -173,7 +173,7 @@ namespace WpfApplication2
                     }
                 }
                 //进程已自行退出,仍关闭计时器
-                else if (runstate && t != null)
+                else if (listmode && t != null)
                 {
                     t.Stop();
                     t.Close();
