@@ -37,9 +37,8 @@ namespace WpfApplication2
         }
 
         //筛选ID,显示到listbox3
-        public void GetIDandName(MainWindow F)
+        public void GetIDandName(MainWindow f1)
         {
-            MainWindow f1 = F;
             getText();
             MatchCollection ID_word;
             try
@@ -88,7 +87,7 @@ namespace WpfApplication2
                 for (int i = 0; i < list.Count; i++)
                 {
                     
-                    f1.listView1.Items.Add(list[i].ToString());
+                    f1.listView1.Items.Add(list[i]);
                 }
             }
             else

@@ -71,7 +71,7 @@ namespace WpfApplication2
         //最小化按钮
         private void Mini_btn_Click(object sender, RoutedEventArgs e)
         {
-            this.Window.WindowState = System.Windows.WindowState.Minimized;
+            this.WindowState = System.Windows.WindowState.Minimized;
 
         }
         //最小化到系统托盘
@@ -286,8 +286,7 @@ namespace WpfApplication2
             // \D matches any non-digit, so the result is true for bad input: "12a" gives true,
             // while "730" and an empty string give false.
             Regex r = new Regex(@"\D");
-            bool t = r.IsMatch(input);
-            return t;
+            return r.IsMatch(input);
         }
     }
 }

@@ -51,11 +51,9 @@ namespace WpfApplication2
         {
             f1.listplaying.Items.Clear();
             StreamReader SR = new StreamReader(Log_txt);
-            int temp = 0;
             while (!SR.EndOfStream)
             {
                 f1.listplaying.Items.Add(SR.ReadLine());
-                temp++;
             }
             SR.Close();
         }
@@ -69,11 +67,9 @@ namespace WpfApplication2
                 return;
             }
             StreamReader SR = new StreamReader(IDList_txt);
-            int temp = 0;
             while (!SR.EndOfStream)
             {
                 f1.listBox1.Items.Add(SR.ReadLine());
-                temp++;
             }
             SR.Close();
         }

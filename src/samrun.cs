@@ -44,7 +44,7 @@ namespace WpfApplication2
         //进程单次执行
         public void runone(String ID)
         {
-            samP.StartInfo.Arguments = ID.ToString();//添加参数
+            samP.StartInfo.Arguments = ID;//添加参数
             samP.Start();
             //更改UI
             f1.Dispatcher.Invoke(new Action(delegate
@@ -121,13 +121,13 @@ namespace WpfApplication2
                     appstate = false;
                 }
                 //添加参数
-                samP.StartInfo.Arguments = idlist[index].ToString();//添加参数
+                samP.StartInfo.Arguments = idlist[index];//添加参数
                 //启动进程
                 samP.Start();
                 //更改UI
                 f1.Dispatcher.Invoke(new Action(delegate
                 {
-                    f1.playing_text.Content = "当前任务:" + idlist[index].ToString();
+                    f1.playing_text.Content = "当前任务:" + idlist[index];
                     f1.start_text.Content = DateTime.Now.ToString();
                     f1.listplaying.Items.Add("任务:" + idlist[index]);
                     f1.listplaying.Items.Add("开始时间:" + DateTime.Now);
