@@ -36,7 +36,7 @@ namespace WpfApplication2
             return strHTML;
         }
 
-        //筛选ID,显示到listbox3
+        //筛选ID,显示到listView1
         public void GetIDandName(MainWindow f1)
         {
             getText();
@@ -58,7 +58,7 @@ namespace WpfApplication2
                 {
                     list.Add(ID_word[i].Value);
                 }
-                //删除listbox3listbox3里重复ID
+                //删除list里重复ID
                 for (int i = 0; i < list.Count; i++)
                 {
                     // Later copies of list[i] are removed, and j-- re-examines the item that

@@ -182,7 +182,7 @@ namespace WpfApplication2
             sf.readlog();
         }
 
-        //listbox2添加
+        //listBox1添加
         private void add_id_Click(object sender, RoutedEventArgs e)
         {
             if (this.list_text.Text.Length == 0)
@@ -202,7 +202,7 @@ namespace WpfApplication2
             }
         }
 
-        //listbox2删除
+        //listBox1删除
         private void del_id_Click(object sender, RoutedEventArgs e)
         {
             if (listBox1.Items.Count == 0)

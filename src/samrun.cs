@@ -89,7 +89,7 @@ namespace WpfApplication2
             {
                 index = 0;
             }
-            if (index == idlist.Length)//数组故引需小于数组长度
+            if (index == idlist.Length)//数组索引需小于数组长度
             {
                 t.Stop();
                 t.Close();
